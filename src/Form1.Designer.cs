@@ -9,6 +9,8 @@ namespace CleanDesk
         private System.ComponentModel.IContainer components = null;
         private MenuStrip menuStrip;
         private ToolStripMenuItem menuConfig;
+        private ToolStripMenuItem menuHelp;
+        private ToolStripMenuItem impostaPercorsiToolStripMenuItem;
         private Button btnOrganizeAll;
         private Button btnOrganizeDocuments;
         private Button btnOrganizePictures;
@@ -16,6 +18,7 @@ namespace CleanDesk
         private Button btnOrganizeMusic;
         private Button btnOrganizeOthers;
         private Button btnUndo;
+        private Button btnOrganizeFolders;
         private Label lblStatus;
         private GroupBox grpInfo;
         private Label lblTitle;
@@ -39,6 +42,7 @@ namespace CleanDesk
             this.btnOrganizeVideos = new System.Windows.Forms.Button();
             this.btnOrganizeMusic = new System.Windows.Forms.Button();
             this.btnUndo = new System.Windows.Forms.Button();
+            this.btnOrganizeFolders = new System.Windows.Forms.Button();
             this.lblStatus = new System.Windows.Forms.Label();
             this.grpInfo = new System.Windows.Forms.GroupBox();
             this.lblTitle = new System.Windows.Forms.Label();
@@ -83,6 +87,12 @@ namespace CleanDesk
             this.btnUndo.Location = new System.Drawing.Point(200, 65);
             this.btnUndo.Size = new System.Drawing.Size(150, 25);
             this.btnUndo.Click += new System.EventHandler(this.btnUndo_Click);
+
+            // btnOrganizeFolders
+            this.btnOrganizeFolders.Text = "Riordina Cartelle";
+            this.btnOrganizeFolders.Location = new System.Drawing.Point(200, 95);
+            this.btnOrganizeFolders.Size = new System.Drawing.Size(150, 25);
+            this.btnOrganizeFolders.Click += new System.EventHandler(this.btnOrganizeFolders_Click);
 
             // btnOrganizeOthers
             this.btnOrganizeOthers.Text = "Riordina Altro";
@@ -147,6 +157,7 @@ namespace CleanDesk
             this.Controls.Add(this.btnOrganizeMusic);
             this.Controls.Add(this.btnOrganizeOthers);
             this.Controls.Add(this.btnUndo);
+            this.Controls.Add(this.btnOrganizeFolders);
             this.Controls.Add(this.lblStatus);
             this.Controls.Add(this.grpInfo);
 
@@ -161,8 +172,14 @@ namespace CleanDesk
             this.menuStrip = new MenuStrip();
             this.menuConfig = new ToolStripMenuItem("Configurazione");
             this.menuConfig.Click += new EventHandler(this.menuConfig_Click);
+            this.menuHelp = new ToolStripMenuItem("Aiuto");
+            this.menuHelp.Click += new EventHandler(this.menuHelp_Click);
+            this.impostaPercorsiToolStripMenuItem = new ToolStripMenuItem("Imposta percorsi");
+            this.impostaPercorsiToolStripMenuItem.Click += new EventHandler(this.impostaPercorsiToolStripMenuItem_Click);
             
             this.menuStrip.Items.Add(this.menuConfig);
+            this.menuStrip.Items.Add(this.menuHelp);
+            this.menuStrip.Items.Add(this.impostaPercorsiToolStripMenuItem);
             
             this.Controls.Add(this.menuStrip);
         }
