@@ -14,8 +14,8 @@ namespace CleanDesk
         private string desktopPath;
         /// <summary>
         /// Key is a comma-separated list of lowercase extensions with leading dots, value is the
-        /// target folder. The keys must match the literal strings used in menuConfig_Click and
-        /// SaveConfiguration exactly, or those lookups throw.
+        /// target folder. The keys must match the literal strings used in menuConfig_Click,
+        /// SaveConfiguration and the single-type buttons exactly, or those lookups throw.
         /// </summary>
         private Dictionary<string, string> destinationFolders;
         /// <summary>
@@ -106,7 +106,11 @@ namespace CleanDesk
             {
                 // Files with no extension give an empty string and match no entry.
                 string extension = Path.GetExtension(file).ToLower();
-                if (extensions.Contains(extension))
+                var fileInfo = new FileInfo(file);
+                // Hidden and system files, such as the desktop's own settings, stay put.
+                if (extensions.Contains(extension) &&
+                    (fileInfo.Attributes & FileAttributes.System) != FileAttributes.System &&
+                    (fileInfo.Attributes & FileAttributes.Hidden) != FileAttributes.Hidden)
                 {
                     MoveFile(file, destinationFolder);
                 }
@@ -143,8 +147,11 @@ namespace CleanDesk
             foreach (var file in files)
             {
                 string extension = Path.GetExtension(file).ToLower();
-                // Files without an extension are left on the desktop.
-                if (!managedExtensions.Contains(extension) && !string.IsNullOrEmpty(extension))
+                var fileInfo = new FileInfo(file);
+                // Files without an extension, and hidden or system files, are left on the desktop.
+                if (!managedExtensions.Contains(extension) && !string.IsNullOrEmpty(extension) &&
+                    (fileInfo.Attributes & FileAttributes.System) != FileAttributes.System &&
+                    (fileInfo.Attributes & FileAttributes.Hidden) != FileAttributes.Hidden)
                 {
                     MoveFile(file, varieFolder);
                 }
@@ -229,10 +236,9 @@ namespace CleanDesk
 
         private void btnOrganizeDocuments_Click(object sender, EventArgs e)
         {
-            // This list is fixed here and the target is always MyDocuments, whatever folders the
-            // configuration holds.
+            // This list is fixed here; the target is the configured documents folder.
             string extensions = ".doc,.docx,.pdf,.txt,.xls,.xlsx,.csv";
-            string destinationFolder = Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments);
+            string destinationFolder = destinationFolders[".doc,.docx,.pdf,.txt,.xls,.xlsx,.csv,.rtf,.odt,.ods,.ppt,.pptx,.accdb,.mdb"];
             OrganizeFiles(extensions.Split(','), destinationFolder);
             lblStatus.Text = "Documenti riordinati!";
         }
@@ -240,7 +246,7 @@ namespace CleanDesk
         private void btnOrganizePictures_Click(object sender, EventArgs e)
         {
             string extensions = ".jpg,.jpeg,.png,.gif,.bmp,.tiff,.ico,.svg,.raw,.psd,.ai,.eps";
-            string destinationFolder = Environment.GetFolderPath(Environment.SpecialFolder.MyPictures);
+            string destinationFolder = destinationFolders[".jpg,.jpeg,.png,.gif,.bmp,.tiff,.ico,.svg,.raw,.psd,.ai,.eps"];
             OrganizeFiles(extensions.Split(','), destinationFolder);
             lblStatus.Text = "Immagini riordinate!";
         }
@@ -248,7 +254,7 @@ namespace CleanDesk
         private void btnOrganizeVideos_Click(object sender, EventArgs e)
         {
             string extensions = ".mp4,.avi,.mov,.wmv";
-            string destinationFolder = Environment.GetFolderPath(Environment.SpecialFolder.MyVideos);
+            string destinationFolder = destinationFolders[".mp4,.avi,.mov,.wmv,.flv,.mkv,.m4v,.m4u,.3gp,.mpg,.mpeg,.webm,.vob"];
             OrganizeFiles(extensions.Split(','), destinationFolder);
             lblStatus.Text = "Video riordinati!";
         }
@@ -256,7 +262,7 @@ namespace CleanDesk
         private void btnOrganizeMusic_Click(object sender, EventArgs e)
         {
             string extensions = ".mp3,.wav,.wma,.aac,.m4a,.ogg,.flac,.mid,.midi,.aiff";
-            string destinationFolder = Environment.GetFolderPath(Environment.SpecialFolder.MyMusic);
+            string destinationFolder = destinationFolders[".mp3,.wav,.wma,.aac,.m4a,.ogg,.flac,.mid,.midi,.aiff"];
             OrganizeFiles(extensions.Split(','), destinationFolder);
             lblStatus.Text = "Audio riordinato!";
         }
@@ -334,7 +340,10 @@ namespace CleanDesk
             foreach (var file in files)
             {
                 string extension = Path.GetExtension(file).ToLower();
-                if (!managedExtensions.Contains(extension) && !string.IsNullOrEmpty(extension))
+                var fileInfo = new FileInfo(file);
+                if (!managedExtensions.Contains(extension) && !string.IsNullOrEmpty(extension) &&
+                    (fileInfo.Attributes & FileAttributes.System) != FileAttributes.System &&
+                    (fileInfo.Attributes & FileAttributes.Hidden) != FileAttributes.Hidden)
                 {
                     MoveFile(file, othersPath);
                 }
@@ -426,9 +435,8 @@ namespace CleanDesk
                         othersPath = configForm.OthersPath;
 
                         // Salva la configurazione
-                        SaveConfiguration();
-                        
-                        MessageBox.Show("Configurazione salvata con successo!", "Successo", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                        if (SaveConfiguration())
+                            MessageBox.Show("Configurazione salvata con successo!", "Successo", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     }
                 }
             }
@@ -440,9 +448,9 @@ namespace CleanDesk
 
         /// <summary>
         /// Writes one "Name=path" line per target into config.txt beside the executable. On failure
-        /// it shows a message and the in-memory settings stay as they are.
+        /// it shows a message, returns false and the in-memory settings stay as they are.
         /// </summary>
-        private void SaveConfiguration()
+        private bool SaveConfiguration()
         {
             try
             {
@@ -462,10 +470,12 @@ namespace CleanDesk
                 
                 // Scrivi su file
                 File.WriteAllLines(configPath, configLines);
+                return true;
             }
             catch (Exception ex)
             {
                 MessageBox.Show("Errore nel salvataggio della configurazione: " + ex.Message);
+                return false;
             }
         }
 

@@ -288,8 +288,10 @@ namespace CleanDesk.Tests
             Assert.False(Directory.Exists(Path.Combine(Home, "Nuove")));
         }
 
-        [Fact]
-        public void SavedSettingsAreUsedByTheNextStart()
+        [Theory]
+        [InlineData("Riordina Tutto")]
+        [InlineData("Riordina Documenti", "Riordina Immagini", "Riordina Video", "Riordina Audio")]
+        public void SavedSettingsAreUsedByTheNextStart(params string[] buttons)
         {
             var paths = NewPaths();
             using (var form = Start())
@@ -300,7 +302,8 @@ namespace CleanDesk.Tests
             using (var form = Start())
             {
                 Click(form, "Riordina Altro");
-                Click(form, "Riordina Tutto");
+                foreach (var button in buttons)
+                    Click(form, button);
             }
             Assert.True(File.Exists(Path.Combine(paths[0], "a.pdf")));
             Assert.True(File.Exists(Path.Combine(paths[1], "b.png")));
@@ -337,9 +340,9 @@ namespace CleanDesk.Tests
         [Theory]
         [InlineData("Riordina Tutto")]
         [InlineData("Riordina Altro")]
-        public void FilesWithoutExtensionHiddenFoldersAndVarieStayInPlace(string button)
+        public void FilesWithoutExtensionHiddenEntriesAndVarieStayInPlace(string button)
         {
-            OnDesktop("Varie");
+            OnDesktop("Varie", ".desktop.ini", ".~lettera.docx");
             Directory.CreateDirectory(Path.Combine(Desktop, ".nascosta"));
             File.WriteAllText(Path.Combine(Desktop, "LEGGIMI"), "");
             using (var form = Start())
@@ -348,6 +351,8 @@ namespace CleanDesk.Tests
             }
             Assert.True(File.Exists(Path.Combine(Desktop, "LEGGIMI")));
             Assert.True(Directory.Exists(Path.Combine(Desktop, ".nascosta")));
+            Assert.True(File.Exists(Path.Combine(Desktop, ".desktop.ini")));
+            Assert.True(File.Exists(Path.Combine(Desktop, ".~lettera.docx")));
             Assert.True(Directory.Exists(Varie));
             Assert.Empty(Directory.GetFileSystemEntries(Varie));
         }
