@@ -58,12 +58,18 @@ namespace CleanDesk
 
         /// <summary>
         /// Moves one file, picking a free name in the target, and records the move for undo. A
-        /// failure shows a message and leaves both the file and the undo log unchanged.
+        /// failure shows a message and leaves both the file and the undo log unchanged. Hidden and
+        /// system files, such as the desktop's own settings, are left where they are.
         /// </summary>
         private void MoveFile(string sourcePath, string destinationFolder)
         {
             try
             {
+                var fileInfo = new FileInfo(sourcePath);
+                if ((fileInfo.Attributes & FileAttributes.System) == FileAttributes.System ||
+                    (fileInfo.Attributes & FileAttributes.Hidden) == FileAttributes.Hidden)
+                    return;
+
                 string fileName = Path.GetFileName(sourcePath);
                 string destinationPath = Path.Combine(destinationFolder, fileName);
 
@@ -106,11 +112,7 @@ namespace CleanDesk
             {
                 // Files with no extension give an empty string and match no entry.
                 string extension = Path.GetExtension(file).ToLower();
-                var fileInfo = new FileInfo(file);
-                // Hidden and system files, such as the desktop's own settings, stay put.
-                if (extensions.Contains(extension) &&
-                    (fileInfo.Attributes & FileAttributes.System) != FileAttributes.System &&
-                    (fileInfo.Attributes & FileAttributes.Hidden) != FileAttributes.Hidden)
+                if (extensions.Contains(extension))
                 {
                     MoveFile(file, destinationFolder);
                 }
@@ -147,11 +149,8 @@ namespace CleanDesk
             foreach (var file in files)
             {
                 string extension = Path.GetExtension(file).ToLower();
-                var fileInfo = new FileInfo(file);
-                // Files without an extension, and hidden or system files, are left on the desktop.
-                if (!managedExtensions.Contains(extension) && !string.IsNullOrEmpty(extension) &&
-                    (fileInfo.Attributes & FileAttributes.System) != FileAttributes.System &&
-                    (fileInfo.Attributes & FileAttributes.Hidden) != FileAttributes.Hidden)
+                // Files without an extension are left on the desktop.
+                if (!managedExtensions.Contains(extension) && !string.IsNullOrEmpty(extension))
                 {
                     MoveFile(file, varieFolder);
                 }
@@ -340,10 +339,7 @@ namespace CleanDesk
             foreach (var file in files)
             {
                 string extension = Path.GetExtension(file).ToLower();
-                var fileInfo = new FileInfo(file);
-                if (!managedExtensions.Contains(extension) && !string.IsNullOrEmpty(extension) &&
-                    (fileInfo.Attributes & FileAttributes.System) != FileAttributes.System &&
-                    (fileInfo.Attributes & FileAttributes.Hidden) != FileAttributes.Hidden)
+                if (!managedExtensions.Contains(extension) && !string.IsNullOrEmpty(extension))
                 {
                     MoveFile(file, othersPath);
                 }
